@@ -34,7 +34,6 @@ public class FutureBall : MonoBehaviour
     }
     void OpenBall()
     {
-        GameManager.bossEnd[0] = 1;
         // Only one function UI may be open at a time. If another is open, the popup does not open.
         if (!gameManager.UseFuntionUI)
         {

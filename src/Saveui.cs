@@ -236,8 +236,7 @@ public class Saveui : MonoBehaviour
             }
             GameManager.GameTime[0] = GameManager.GameTime[saveNumber];
             GameManager.playTime[0] = GameManager.playTime[saveNumber];
-            // The live location is the separate targetHouse field, not index 0 of targetHouseSave.
-            GameManager.targetHouse = GameManager.targetHouseSave[saveNumber];
+            GameManager.targetHouseSave[0] = GameManager.targetHouseSave[saveNumber];
             GameManager.playPart[0] = GameManager.playPart[saveNumber];
             GameManager.weekDay[0] = GameManager.weekDay[saveNumber];
             GameManager.WorkTime[0] = GameManager.WorkTime[saveNumber];

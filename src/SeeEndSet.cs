@@ -128,7 +128,7 @@ public class SeeEndSet : MonoBehaviour
                 BossSp.SetActive(false);
                 KnightSp.SetActive(false);
                 NpcSp.SetActive(true);
-                for (int i = 0; i < 9; i++)
+                for (int i = 0; i < 10; i++)
                 {
                     if (NpcEnd_Only[i] == 1)
                     {
