@@ -70,6 +70,7 @@ public static class GameScene
         Component[] behaviours = scripts.Select(s => AddScript(s.name, s.script)).ToArray();
         Share((MenuSet)behaviours[0]);
         Share((SaveOrLoad)behaviours[3]);
+        SetField(behaviours[4], "MainUI", GameObject.Find("MainUI"));
         ((PowerScore)behaviours[11]).speed = 1f;
         Block stopTweens = flowchart.AddComponent<Block>();
         stopTweens.BlockName = "Stop Tweens";
