@@ -19,7 +19,7 @@ public static class Program
     {
         PlayerPrefs.filePath = args.Length > 0 ? args[0] : "playerprefs.txt";
         GameScene.Build();
-        Changes().ToList();
+        seen = Look();
         Console.WriteLine("scene ready: " + SceneManager.Objects.Count + " objects; one action a line");
         string line;
         while ((line = Console.ReadLine()) != null)
@@ -49,12 +49,12 @@ public static class Program
         Dictionary<string, string> now = Look();
         foreach (KeyValuePair<string, string> item in now)
         {
-            if (seen != null && (!seen.TryGetValue(item.Key, out string before) || before != item.Value))
+            if (!seen.TryGetValue(item.Key, out string before) || before != item.Value)
             {
                 yield return item.Key + ": " + item.Value;
             }
         }
-        foreach (string key in seen?.Keys.Except(now.Keys) ?? Enumerable.Empty<string>())
+        foreach (string key in seen.Keys.Except(now.Keys))
         {
             yield return key + ": gone";
         }

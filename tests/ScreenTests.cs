@@ -99,6 +99,12 @@ public class ScreenTests
         Player.Wait(3.1f);
         Assert.Equal("40", Play.Text("Power.score_Text[0]"));
         Assert.Equal(30f, Play.Get<Slider>("Power.score_Slider[5]").value);
+
+        GameManager.getGril = 2;
+        GameManager.KinghtPower[4] = 7;
+        Play.Get<PowerScore>("Power").CountScore();
+        Player.Wait(3.1f);
+        Assert.Equal("7", Play.Text("Power.score_Text[4]"));
     }
 
     [Fact]

@@ -86,6 +86,10 @@ public class UiTests
         set.SoundChange();
         sound.GetFloat("Sound Volume", out volume);
         Assert.Equal(-60f, volume, 3);
+        Play.Get<Slider>("Set.bgm_Slider").value = 1f;
+        set.BgmChange();
+        GameScene.mixers.Single(m => m.name == "Set.BGM").GetFloat("BGM Volume", out volume);
+        Assert.Equal(0f, volume, 3);
         Play.Get<Slider>("Set.wordSpeed_Slider").value = 30f;
         set.WordSpeedChange();
         Assert.Equal(30f, Play.Get<Writer>("SayDialog").writingSpeed);
