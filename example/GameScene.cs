@@ -71,6 +71,9 @@ public static class GameScene
         Share((MenuSet)behaviours[0]);
         Share((SaveOrLoad)behaviours[3]);
         SetField(behaviours[4], "MainUI", GameObject.Find("MainUI"));
+        SetField(behaviours[4], "menuAnim", behaviours[0].GetComponent<Animator>());
+        SetField(behaviours[0], "futureBall", behaviours[5].gameObject);
+        SetField(behaviours[6], "unlockTrophy_Button", Make(typeof(GameObject), "JobTrain.unlockTrophy_Button"));
         ((PowerScore)behaviours[11]).speed = 1f;
         Block stopTweens = flowchart.AddComponent<Block>();
         stopTweens.BlockName = "Stop Tweens";

@@ -27,7 +27,7 @@ public class MenuAndHouseTests
         Assert.False(Play.Shown("Menu.checkUI"));
         Assert.Equal("fadeOut", Play.Animation("Menu"));
         Assert.True(Play.Shown("MainUI"));
-        Assert.False(Play.Shown("Menu.futureBall"));
+        Assert.False(Play.Shown("Ball"));
         Assert.All(houses.Take(9), h => Assert.Equal("quuu", Play.Animation(h)));
     }
 
@@ -56,7 +56,7 @@ public class MenuAndHouseTests
         Assert.Equal("請問要進入2週目嗎？", Play.Text("Menu.checkText"));
         menu.GameStart(false);
         Assert.Equal("Game.bgm[6]", Play.Music);
-        Assert.True(Play.Shown("Menu.futureBall"));
+        Assert.True(Play.Shown("Ball"));
         Assert.Equal("openIdle", Play.Animation("Coffee"));
 
         menu.OpenMenu();

@@ -37,9 +37,10 @@ internal static class Play
     /// <summary>
     /// A new game, started the way a player skips the tutorial.
     /// </summary>
-    public static void StartGame()
+    public static void StartGame(int round = 1)
     {
         NewScene();
+        GameManager.GameTime[0] = round;
         Get<MenuSet>("Menu").GameStart(false);
         Player.Frame();
     }

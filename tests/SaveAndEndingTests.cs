@@ -75,6 +75,7 @@ public class SaveAndEndingTests
         Assert.Equal(2, Play.Flowchart.GetIntegerVariable("ChoseEnd"));
         Assert.StartsWith("Boss End [", Play.LastBlock);
         Assert.Equal("Game.bgm[15]", Play.Music);
+        Assert.Equal("fadeOut", Play.Animation("Menu"));
         Assert.Equal("Ending.bgSprite[10]", Play.Get<SpriteRenderer>("Ending.bgSpRender").sprite.name);
         Assert.True(Play.Shown("MainUI"));
         ending.Leave();
@@ -100,7 +101,7 @@ public class SaveAndEndingTests
     [Fact]
     public void The_ball_opens_with_found_endings_on_one_press_and_closes_on_the_next()
     {
-        Play.StartGame();
+        Play.StartGame(2);
         GameManager.knightEnd[4] = 1;
         FutureBall ball = Play.Get<FutureBall>("Ball");
         ball.TriggerButton();
@@ -120,7 +121,7 @@ public class SaveAndEndingTests
     [Fact]
     public void The_ball_stays_shut_while_another_function_UI_is_open()
     {
-        Play.StartGame();
+        Play.StartGame(2);
         Play.Get<UIManager>("Calendar").CalendarOpen();
         Play.Get<FutureBall>("Ball").TriggerButton();
         Assert.Null(Play.Animation("Ball"));

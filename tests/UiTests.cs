@@ -41,16 +41,17 @@ public class UiTests
     {
         Play.StartGame();
         GameManager.trophy[1] = GameManager.trophy[2] = 1;
-        GameObject.Find("Trophy.unlockTrophy_Button").SetActive(true);
+        Play.Get<JobTrainFun>("JobTrain").Open();
+        Assert.True(Play.Shown("JobTrain.unlockTrophy_Button"));
         ValueSet trophy = Play.Get<ValueSet>("Trophy");
         trophy.UnLockTrophy();
         Assert.Equal(new[] { 0, 1, 0 }, GameManager.unLockedTrophy[0..3]);
         Assert.Equal("Trophy.icon[1]", Play.Get<Image>("Trophy.unLockTrophy_Image").sprite.name);
         Assert.Equal("TrophtUnlock", Play.Animation("Trophy.unlockValue_anim"));
         trophy.UnLockTrophy();
-        Assert.True(Play.Shown("Trophy.unlockTrophy_Button"));
+        Assert.True(Play.Shown("JobTrain.unlockTrophy_Button"));
         trophy.UnLockTrophy();
-        Assert.False(Play.Shown("Trophy.unlockTrophy_Button"));
+        Assert.False(Play.Shown("JobTrain.unlockTrophy_Button"));
     }
 
     [Fact]
