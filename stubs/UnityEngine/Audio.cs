@@ -41,7 +41,7 @@ namespace UnityEngine.Audio
 
         public override string ToString()
         {
-            return string.Join(", ", values.Select(v => v.Key + " = " + v.Value.ToString("0.##", System.Globalization.CultureInfo.InvariantCulture)));
+            return string.Join(", ", values.Select(v => v.Key + " = " + Values.Format(v.Value)));
         }
     }
 }
