@@ -36,6 +36,7 @@ public class JobTrainFun : MonoBehaviour
     {
         bossAll = 0;
         knightAll = 0;
+        unlockHouse_Button.SetActive(false);
         for (int i = 0; i < 6; ++i)
         {
             bossAll += GameManager.BossPower[i];

@@ -35,6 +35,7 @@ public class UIManager : MonoBehaviour
             monthBack = GameManager.month;
             CalendarAnim.SetTrigger("open");
             flowChart.SetStringVariable("calendarButton","none");
+            openDate = "none";
 
             if (GameManager.month.Equals(12))
             {

@@ -34,6 +34,7 @@ public class ScreenTests
         Assert.Equal("1/31", OpenCalendar(1, 31));
         Assert.Equal("2/14", OpenCalendar(2, 14));
         Assert.Equal("work", OpenCalendar(1, 6));
+        Assert.Equal("none", OpenCalendar(1, 7));
     }
 
     [Fact]
