@@ -30,13 +30,13 @@ public class ValueSet : MonoBehaviour
 		{
 			// Maps the TouchMove item count to the list's y position, e.g. ItemNum 10 gives
 			// 10*29-1167 = -877.
-			Tway = (float)touchMove.ItemNum * 29f - 1167;
+			Tway = touchMove.ItemNum * 29f - 1167;
 			valueOnePos.anchoredPosition = new Vector2(valueOnePos.anchoredPosition.x, Tway);
 		}
 		if (OnValue == 2)
 		{
 			// The detail text scrolls more slowly, e.g. ItemNum 10 gives 10*6.4-395 = -331.
-			Tway = (float)touchMove.ItemNum * 6.4f - 395;
+			Tway = touchMove.ItemNum * 6.4f - 395;
 			valueTwoPos.anchoredPosition = new Vector2(valueTwoPos.anchoredPosition.x, Tway);
 		}
         

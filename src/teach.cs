@@ -40,7 +40,7 @@ public class teach : MonoBehaviour
         {
 			// Maps the scroll count to the text's y position, e.g. ItemNum 100 gives 100*5.5-893 =
 			// -343.
-			Tway = (float)touchMove.ItemNum * 5.5f - 893;
+			Tway = touchMove.ItemNum * 5.5f - 893;
 			textPos.anchoredPosition = new Vector2(textPos.anchoredPosition.x, Tway);
 		}
 		
